@@ -1,9 +1,11 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -225,6 +227,39 @@ namespace FileTypeID.Tests
 
             Assert.Equal(cases.Select(c => c.Item1).Concat(new[] { ".tif" }), Column(list, 2));
             Assert.DoesNotContain("", Column(list, 3));
+        }
+
+        [Fact]
+        public void ClosingPromotesNewUpdaterAndStartsIt()
+        {
+            string startup = Application.StartupPath;
+            string newFile = Path.Combine(startup, "update.exe.new");
+            string updater = Path.Combine(startup, "update.exe");
+            string log = Path.Combine(startup, "update.log");
+            string current = Environment.CurrentDirectory;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stub", "update.exe"), newFile);
+            try
+            {
+                Environment.CurrentDirectory = startup;
+
+                form.Close();
+
+                Assert.False(File.Exists(newFile));
+                Assert.True(File.Exists(updater));
+                Stopwatch wait = Stopwatch.StartNew();
+                while (!File.Exists(log) && wait.Elapsed < TimeSpan.FromSeconds(30))
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.Contains("电脑自动关机软件:AutoShutdown", File.ReadAllText(log));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+                File.Delete(newFile);
+                File.Delete(updater);
+                File.Delete(log);
+            }
         }
     }
 }
