@@ -341,19 +341,30 @@ namespace FileTypeID
             sExtension = "";
             sFileType = "";
             // 打开文件
-            g1File = sParaFile;
-            FileStream fs = new FileStream(sParaFile, FileMode.Open,
-                                            FileAccess.Read);
-            byte[] fsbyte = new byte[fs.Length];
-            // 读取前32个字节
-            BinaryReader br = new BinaryReader(fs);
-            // ReadBytes returns at most 0x20 bytes, and fewer for a short file, and replaces the
-            // array made above. Every offset tested below has to stay under 0x20, or the resize
-            // size has to grow with it.
-            fsbyte = br.ReadBytes(0x20);
-            // 关闭文件
-            br.Close();
-            fs.Close();
+            byte[] fsbyte;
+            try
+            {
+                using (FileStream fs = new FileStream(sParaFile, FileMode.Open,
+                                                FileAccess.Read))
+                {
+                    fsbyte = new byte[0x20];
+                    // 读取前32个字节
+                    BinaryReader br = new BinaryReader(fs);
+                    // ReadBytes returns at most 0x20 bytes, and fewer for a short file, and replaces the
+                    // array made above. Every offset tested below has to stay under 0x20, or the resize
+                    // size has to grow with it.
+                    fsbyte = br.ReadBytes(0x20);
+                    // 关闭文件
+                    br.Close();
+                    fs.Close();
+                }
+            }
+            catch (Exception)
+            {
+                // A file that cannot be opened or read, such as one locked by another program,
+                // gets no extension or type, and the other dropped files are still detected.
+                return;
+            }
             // 不足32个字节时补零，避免下标越界
             if (fsbyte.Length < 0x20)
             {
@@ -380,8 +391,10 @@ namespace FileTypeID
                 {
                     sExtension = ".xls.or.doc";
                 }
-                else if (fsbyte[0] == HEX_50 && fsbyte[1] == HEX_4B && fsbyte[2] == 0x03 && fsbyte[3] == 0x04)
+                else if (fsbyte[0] == HEX_50 && fsbyte[1] == HEX_4B && fsbyte[2] == 0x03 && fsbyte[3] == 0x04 && fsbyte[0x1E] == HEX_5B && fsbyte[0x1F] == HEX_43)
                 {
+                    // Word and Excel write [Content_Types].xml as the first entry, whose name starts
+                    // at 0x1E; any other ZIP archive falls through to the .zip test below.
                     sExtension = ".xlsx.or.docx";
                 }
                 else if (fsbyte[0] == HEX_49 && fsbyte[1] == HEX_44 && fsbyte[2] == HEX_33)
@@ -532,6 +545,7 @@ namespace FileTypeID
                 {
                     sFileName = Path.GetFileName(sFile);
                     tb1Filename.Text = sFileName;
+                    g1File = sFile;
                     // The ref locals are shared across iterations. DetectFileType clears them for
                     // each non-empty path, so no value carries over from the previous file.
                     DetectFileType(sFile, ref sExtension, ref sFileType);
@@ -750,12 +764,12 @@ namespace FileTypeID
             Boolean flagExist = false;
             Boolean flagNewExist=false;
             //文件必须存在
-            flagNewExist = File.Exists(sUpdateFile);
+            flagNewExist = File.Exists(Path.Combine(Application.StartupPath, sUpdateFile));
             if (flagNewExist == false)
             {
                 return;
             }
-            flagExist = File.Exists(sFileName);
+            flagExist = File.Exists(Path.Combine(Application.StartupPath, sFileName));
             string sPath = Application.StartupPath;
             string sDelFile = sPath + "\\" + sFileName;
             string sUpdateFile2 = sPath + "\\" + sUpdateFile;

@@ -127,6 +127,16 @@ namespace FileTypeID.Tests
             add.PerformClick();
 
             Assert.True(File.Exists(other));
+
+            string shown = MakeFile("shown", 0x25, 0x50, 0x44, 0x46);
+            Drop(Find<PictureBox>("pbRadar"), shown);
+            string batch = MakeFile("batch", 0x42, 0x4D);
+            ListWith(batch);
+            Find<TabControl>("tabControl1").SelectedTab = Find<TabPage>("tabPage1");
+            add.PerformClick();
+
+            Assert.True(File.Exists(shown + ".pdf"));
+            Assert.True(File.Exists(batch));
         }
 
         [Fact]
@@ -134,13 +144,23 @@ namespace FileTypeID.Tests
         {
             string png = MakeFile("a", 0x89, 0x50, 0x4E, 0x47);
             string plain = MakeFile("b", 0x61, 0x62, 0x63);
+            string locked = MakeFile("c", 0x42, 0x4D);
+            string big = MakeFile("d", 0x42, 0x4D);
+            using (FileStream stream = File.Open(big, FileMode.Open))
+            {
+                stream.SetLength(3L << 30);
+            }
+            ListView list;
 
-            ListView list = ListWith(png, dir, plain);
+            using (File.Open(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                list = ListWith(png, dir, plain, locked, big);
+            }
 
-            Assert.Equal(new[] { "1", "2" }, Column(list, 0));
-            Assert.Equal(new[] { png, plain }, Column(list, 1));
-            Assert.Equal(new[] { ".png", "" }, Column(list, 2));
-            Assert.Equal(new[] { "PNG (png)", "" }, Column(list, 3));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, Column(list, 0));
+            Assert.Equal(new[] { png, plain, locked, big }, Column(list, 1));
+            Assert.Equal(new[] { ".png", "", "", ".bmp" }, Column(list, 2));
+            Assert.Equal(new[] { "PNG (png)", "", "", "Windows Bitmap (bmp)" }, Column(list, 3));
         }
 
         [Fact]
@@ -192,13 +212,14 @@ namespace FileTypeID.Tests
                 Tuple.Create(".txt", 0, new byte[] { 0xFE, 0xFF }),
                 Tuple.Create(".txt", 0, new byte[] { 0xFF, 0xFE }),
                 Tuple.Create(".xls.or.doc", 0, new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }),
-                Tuple.Create(".xlsx.or.docx", 0, new byte[] { 0x50, 0x4B, 0x03, 0x04 }),
+                Tuple.Create(".xlsx.or.docx", 0, new byte[] { 0x50, 0x4B, 0x03, 0x04 }.Concat(new byte[26]).Concat(new byte[] { 0x5B, 0x43 }).ToArray()),
                 Tuple.Create(".mp3", 0, new byte[] { 0x49, 0x44, 0x33 }),
                 Tuple.Create(".pdf", 0, new byte[] { 0x25, 0x50, 0x44, 0x46 }),
                 Tuple.Create(".bmp", 0, new byte[] { 0x42, 0x4D }),
                 Tuple.Create(".gif", 0, new byte[] { 0x47, 0x49, 0x46, 0x38 }),
                 Tuple.Create(".wav", 8, new byte[] { 0x57, 0x41, 0x56, 0x45 }),
                 Tuple.Create(".mid", 0, new byte[] { 0x4D, 0x54, 0x68, 0x64 }),
+                Tuple.Create(".zip", 0, new byte[] { 0x50, 0x4B, 0x03, 0x04 }),
                 Tuple.Create(".rar", 0, new byte[] { 0x52, 0x61, 0x72, 0x21 }),
                 Tuple.Create(".tif", 0, new byte[] { 0x49, 0x49, 0x2A, 0x00 }),
                 Tuple.Create(".mpg", 0, new byte[] { 0x00, 0x00, 0x01, 0xBA }),
