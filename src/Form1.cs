@@ -763,16 +763,16 @@ namespace FileTypeID
             string sUpdateFile = sFileName + ".new";
             Boolean flagExist = false;
             Boolean flagNewExist=false;
+            string sPath = Application.StartupPath;
+            string sDelFile = sPath + "\\" + sFileName;
+            string sUpdateFile2 = sPath + "\\" + sUpdateFile;
             //文件必须存在
-            flagNewExist = File.Exists(Path.Combine(Application.StartupPath, sUpdateFile));
+            flagNewExist = File.Exists(sUpdateFile2);
             if (flagNewExist == false)
             {
                 return;
             }
-            flagExist = File.Exists(Path.Combine(Application.StartupPath, sFileName));
-            string sPath = Application.StartupPath;
-            string sDelFile = sPath + "\\" + sFileName;
-            string sUpdateFile2 = sPath + "\\" + sUpdateFile;
+            flagExist = File.Exists(sDelFile);
             if (flagExist == false)
             {
                 FileInfo fi = new FileInfo(sUpdateFile2);
