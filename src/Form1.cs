@@ -275,9 +275,8 @@ namespace FileTypeID
         public const int HEX_FE = 0xFE;
         public const int HEX_FF = 0xFF;
         /// <summary>
-        /// DetectFileType sets this for every file it checks, including files dropped on the batch
-        /// page. It therefore holds the last file detected on either page, and
-        /// btnAddExtensionToFile_Click renames that path.
+        /// AddFileFromDragDrop sets this to the last file dropped on the radar, the one the text
+        /// boxes show, and btnAddExtensionToFile_Click renames that path.
         /// </summary>
         string g1File;                  //“单个检测”页的文件名
         /// <summary>
