@@ -390,7 +390,7 @@ namespace FileTypeID
                 {
                     sExtension = ".xls.or.doc";
                 }
-                else if (fsbyte[0] == HEX_50 && fsbyte[1] == HEX_4B && fsbyte[2] == 0x03 && fsbyte[3] == 0x04 && fsbyte[0x1E] == HEX_5B && fsbyte[0x1F] == HEX_43)
+                else if (fsbyte[0] == HEX_50 && fsbyte[1] == HEX_4B && fsbyte[2] == HEX_03 && fsbyte[3] == HEX_04 && fsbyte[0x1E] == HEX_5B && fsbyte[0x1F] == HEX_43)
                 {
                     // Word and Excel write [Content_Types].xml as the first entry, whose name starts
                     // at 0x1E; any other ZIP archive falls through to the .zip test below.
@@ -420,19 +420,19 @@ namespace FileTypeID
                 {
                     sExtension = ".mid";
                 }
-                else if (fsbyte[0] == HEX_50 && fsbyte[1] == HEX_4B && fsbyte[2] == 0x03 && fsbyte[3] == 0x04)
+                else if (fsbyte[0] == HEX_50 && fsbyte[1] == HEX_4B && fsbyte[2] == HEX_03 && fsbyte[3] == HEX_04)
                 {
                     sExtension = ".zip";
                 }
-                else if (fsbyte[0] == HEX_52 && fsbyte[1] == HEX_61 && fsbyte[2] == HEX_72 && fsbyte[3] == 0x21)
+                else if (fsbyte[0] == HEX_52 && fsbyte[1] == HEX_61 && fsbyte[2] == HEX_72 && fsbyte[3] == HEX_21)
                 {
                     sExtension = ".rar";
                 }
-                else if (fsbyte[0] == HEX_49 && fsbyte[1] == HEX_49 && fsbyte[2] == HEX_2A && fsbyte[3] == 0x00)
+                else if (fsbyte[0] == HEX_49 && fsbyte[1] == HEX_49 && fsbyte[2] == HEX_2A && fsbyte[3] == HEX_00)
                 {
                     sExtension = ".tif";
                 }
-                else if (fsbyte[0] == 0x00 && fsbyte[1] == 0x00 && fsbyte[2] == 0x01 && fsbyte[3] == HEX_BA)
+                else if (fsbyte[0] == HEX_00 && fsbyte[1] == HEX_00 && fsbyte[2] == HEX_01 && fsbyte[3] == HEX_BA)
                 {
                     sExtension = ".mpg";
                 }
@@ -453,7 +453,7 @@ namespace FileTypeID
                 {
                     sExtension = ".jpg";
                 }
-                else if (fsbyte[8] == HEX_41 && fsbyte[9] == HEX_56 && fsbyte[0x0A] == HEX_49 && fsbyte[0x0B] == 0x20)
+                else if (fsbyte[8] == HEX_41 && fsbyte[9] == HEX_56 && fsbyte[0x0A] == HEX_49 && fsbyte[0x0B] == HEX_20)
                 {
                     sExtension = ".avi";
                 }
