@@ -346,12 +346,10 @@ namespace FileTypeID
                 using (FileStream fs = new FileStream(sParaFile, FileMode.Open,
                                                 FileAccess.Read))
                 {
-                    fsbyte = new byte[0x20];
                     // 读取前32个字节
                     BinaryReader br = new BinaryReader(fs);
-                    // ReadBytes returns at most 0x20 bytes, and fewer for a short file, and replaces the
-                    // array made above. Every offset tested below has to stay under 0x20, or the resize
-                    // size has to grow with it.
+                    // ReadBytes returns at most 0x20 bytes, and fewer for a short file. Every offset
+                    // tested below has to stay under 0x20, or the resize size has to grow with it.
                     fsbyte = br.ReadBytes(0x20);
                     // 关闭文件
                     br.Close();
@@ -565,7 +563,7 @@ namespace FileTypeID
             try
             {
                 FileInfo fi = new FileInfo(g1File);
-                string sNewfile = g1File + tb1Extension.Text.ToString();
+                string sNewfile = g1File + tb1Extension.Text;
                 // MoveTo throws when the target already exists or the source is gone; the catch
                 // turns that into a message box.
                 fi.MoveTo(sNewfile);
@@ -760,19 +758,15 @@ namespace FileTypeID
         {   //自动更新程序，将存在update.exe.new，改为 update.exe
             // The caller passes the name without the suffix; .new is added here.
             string sUpdateFile = sFileName + ".new";
-            Boolean flagExist = false;
-            Boolean flagNewExist=false;
             string sPath = Application.StartupPath;
             string sDelFile = sPath + "\\" + sFileName;
             string sUpdateFile2 = sPath + "\\" + sUpdateFile;
             //文件必须存在
-            flagNewExist = File.Exists(sUpdateFile2);
-            if (flagNewExist == false)
+            if (File.Exists(sUpdateFile2) == false)
             {
                 return;
             }
-            flagExist = File.Exists(sDelFile);
-            if (flagExist == false)
+            if (File.Exists(sDelFile) == false)
             {
                 FileInfo fi = new FileInfo(sUpdateFile2);
                 fi.MoveTo(sDelFile);
