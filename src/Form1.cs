@@ -723,7 +723,7 @@ namespace FileTypeID
         protected void StartUpdate()
         {   //调用自动更新程序 update.exe
             string sPath = Application.StartupPath;            // 获取启动目录
-            string sFileName = sPath + "\\\\update.exe";          // 构造完整路径
+            string sFileName = sPath + "\\update.exe";          // 构造完整路径
             //
             // 重设自动更新程序名称：将存在update.exe.new，改为 update.exe
             RenameNewFile("update.exe");
