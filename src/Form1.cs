@@ -283,7 +283,7 @@ namespace FileTypeID
         /// This holds the one-based row number. It is recomputed from the item count on each add
         /// and rewritten for every remaining row after a delete.
         /// </summary>
-        int ngListVieNo;                //用于ListView控件的序号
+        int ngListViewNo;                //用于ListView控件的序号
         
         public Form1()
         { //原来界面中，只有“单个检测”。现在加入“批量检测”
@@ -610,9 +610,9 @@ namespace FileTypeID
                     lvwitem.SubItems.Clear();       //清空子项
                     // Numbers are one-based and come from the current row count, so with 2 rows
                     // present the new row gets 3.
-                    ngListVieNo = listViewFiles.Items.Count;    //获取当前子项数量
-                    ngListVieNo++;                  //计数器自增
-                    lvwitem.SubItems[0].Text = ngListVieNo.ToString(); // 添加序号
+                    ngListViewNo = listViewFiles.Items.Count;    //获取当前子项数量
+                    ngListViewNo++;                  //计数器自增
+                    lvwitem.SubItems[0].Text = ngListViewNo.ToString(); // 添加序号
                     // Subitem order is fixed: 0 number, 1 full path, 2 extension, 3 type.
                     // btnTab2AddExtension_Click reads 1 and 2 by index, and it can rename only
                     // because the full path, not the bare name, is stored.
@@ -641,15 +641,15 @@ namespace FileTypeID
             {
                 return;
             }
-            ngListVieNo = 0;
+            ngListViewNo = 0;
             ListViewItem lv;
             // All remaining rows are renumbered from 1 so the numbers stay continuous. Removing
             // row 2 of 4 leaves 1, 2, 3.
             for (int i = 0; i < nCount; i++)
             {
                 lv = listViewFiles.Items[i];
-                ngListVieNo = i + 1;
-                lv.SubItems[0].Text = ngListVieNo.ToString();
+                ngListViewNo = i + 1;
+                lv.SubItems[0].Text = ngListViewNo.ToString();
             }
         }
 
