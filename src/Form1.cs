@@ -351,9 +351,6 @@ namespace FileTypeID
                     // ReadBytes returns at most 0x20 bytes, and fewer for a short file. Every offset
                     // tested below has to stay under 0x20, or the resize size has to grow with it.
                     fsbyte = br.ReadBytes(0x20);
-                    // 关闭文件
-                    br.Close();
-                    fs.Close();
                 }
             }
             catch (Exception)
